@@ -23,6 +23,8 @@ t "$(g GetKitchenID/bob)" 6
 t "$(g CheckMoney/T1/30)" 70
 t "$(g CheckMoney/T1/130)" -100
 t "$(g CheckMoney/T2/10)" -1
+t "$(g CheckMoney/T9/10)" -1
+t "$(g AddTransaction/T9/30/5)" -1
 t "$(g AddTransaction/T1/30/5)" 1
 t "$(sqlite3 Pos.db 'SELECT * FROM [Transaction]; SELECT Money FROM CardTurn')" "1|$(date +%F) 00:00:00|30|T1|5|3
 70

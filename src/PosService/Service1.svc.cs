@@ -68,6 +68,10 @@ namespace PosService
         {
             DataClasses1DataContext ctx = new DataClasses1DataContext();
             CardTurn cardTurn = ctx.CardTurns.Where(c => c.CardTurnID == cardturnID).SingleOrDefault();
+            if (cardTurn == null)
+            {
+                return -1;
+            }
             double cardTurnMoney = Convert.ToDouble(cardTurn.Money);
             if(cardTurn.Card.IsFree)
             {
@@ -88,6 +92,10 @@ namespace PosService
             Transaction transaction = new Transaction() { TransactionDate = dateToday, TotalMoney = Convert.ToDecimal(TransactionMoney), 
                 CardTurnID = cardturnID, KitchenID = KitchenID, TypeID = 3 };
             CardTurn cardTurn = ctx.CardTurns.Where(c => c.CardTurnID == cardturnID).SingleOrDefault();
+            if (cardTurn == null)
+            {
+                return -1;
+            }
             cardTurn.Money = cardTurn.Money - Convert.ToDecimal(TransactionMoney);
             ctx.Transactions.InsertOnSubmit(transaction);
             ctx.SubmitChanges();
