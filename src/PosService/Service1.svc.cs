@@ -19,8 +19,7 @@ namespace PosService
             var result = ctx.Users.Where(t => t.Username == username && t.Password==password).SingleOrDefault();
             if (result != null && result.Role.RoleName.Equals("Staff"))
             {
-                int kitchenID = result.KitchenID.Value;
-                return kitchenID;
+                return result.KitchenID.Value;
             }
             return -1;
         }
@@ -60,8 +59,7 @@ namespace PosService
         {
             DataClasses1DataContext ctx = new DataClasses1DataContext();
             User u = ctx.Users.Where(t => t.Username == username).SingleOrDefault();
-            int kitchenID = u.KitchenID.Value;
-            return kitchenID;
+            return u.KitchenID.Value;
         }
 
         public double CheckMoney(string cardturnID, double TransactionMoney)
@@ -88,8 +86,7 @@ namespace PosService
         public int AddTransaction(string cardturnID, double TransactionMoney, int KitchenID)
         {
             DataClasses1DataContext ctx = new DataClasses1DataContext();
-            DateTime dateToday = DateTime.Today;
-            Transaction transaction = new Transaction() { TransactionDate = dateToday, TotalMoney = Convert.ToDecimal(TransactionMoney), 
+            Transaction transaction = new Transaction() { TransactionDate = DateTime.Today, TotalMoney = Convert.ToDecimal(TransactionMoney), 
                 CardTurnID = cardturnID, KitchenID = KitchenID, TypeID = 3 };
             CardTurn cardTurn = ctx.CardTurns.Where(c => c.CardTurnID == cardturnID).SingleOrDefault();
             if (cardTurn == null)
@@ -99,8 +96,7 @@ namespace PosService
             cardTurn.Money = cardTurn.Money - Convert.ToDecimal(TransactionMoney);
             ctx.Transactions.InsertOnSubmit(transaction);
             ctx.SubmitChanges();
-            int transactionID = transaction.TransactionID;
-            return transactionID;
+            return transaction.TransactionID;
         }
 
         public void AddTransactionDetail(int transactionID, int productID, int number, double UnitPrice)
